@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class Dialog : MonoBehaviour
+{
+    public bool on;
+}
