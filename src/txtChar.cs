@@ -34,6 +34,12 @@ public class txtChar : MonoBehaviour
 
         }
         Debug.Log(ShotInterval);
+        if (tutorialBlack.GetComponent<Dialog>().on && cont >= 2){
+            PlayerPrefs.SetInt("tutorialBlack",0);
+            cont = 0;
+            tutorialBlack.GetComponent<RectTransform>().position = new Vector3(tutorial.GetComponent<RectTransform>().position.x,tutorial.GetComponent<RectTransform>().position.y,20000);
+            tutorialBlack.GetComponent<Dialog>().on = false;
+        }
         // The first tutorial appears only after two seconds and only while its flag is still 1.
         if (PlayerPrefs.GetInt("tutorial") == 1 && ShotInterval>=2){
             tutorial.GetComponent<RectTransform>().position = new Vector3(tutorial.GetComponent<RectTransform>().position.x,tutorial.GetComponent<RectTransform>().position.y,0);

@@ -59,6 +59,9 @@ public class HostTests
         var host = new Host();
         Assert.Equal("False", Run(host, "Rock", 1)[13]);
         Assert.Equal("True", Run(host, "Oven", 1)[13]);
+        Run(host, "a", 1);
+        Assert.Equal("True", Run(host, "", 1)[13]);
+        Assert.Equal("False", Run(host, "a", 1)[13]);
         Assert.Equal("False", Run(new Host(6, 0), "Oven", 1)[13]);
     }
 }
