@@ -10,11 +10,11 @@ public class txtChar : MonoBehaviour
     
     
 
-    float ShotInterval;
+    float elapsed;
     // Start is called before the first frame update
     void Start()
     {   cont = 0;
-        ShotInterval = 0;
+        elapsed = 0;
         // Both flags are reset to 1 on every load, so the tutorials show again each run.
         PlayerPrefs.SetInt("tutorial",1);
         PlayerPrefs.SetInt("tutorialBlack",1);
@@ -27,13 +27,13 @@ public class txtChar : MonoBehaviour
     void Update()
     {    
         // Counts seconds since Start and is never reset.
-        ShotInterval +=Time.deltaTime;
+        elapsed +=Time.deltaTime;
         if (Input.anyKeyDown){
             // Key presses made before the dialog appears also count towards dismissing it.
             cont++;
 
         }
-        Debug.Log(ShotInterval);
+        Debug.Log(elapsed);
         if (tutorialBlack.GetComponent<Dialog>().on && cont >= 2){
             PlayerPrefs.SetInt("tutorialBlack",0);
             cont = 0;
@@ -41,7 +41,7 @@ public class txtChar : MonoBehaviour
             tutorialBlack.GetComponent<Dialog>().on = false;
         }
         // The first tutorial appears only after two seconds and only while its flag is still 1.
-        if (PlayerPrefs.GetInt("tutorial") == 1 && ShotInterval>=2){
+        if (PlayerPrefs.GetInt("tutorial") == 1 && elapsed>=2){
             tutorial.GetComponent<RectTransform>().position = new Vector3(tutorial.GetComponent<RectTransform>().position.x,tutorial.GetComponent<RectTransform>().position.y,0);
             tutorial.GetComponent<Dialog>().on = true;
             port1.SetActive(true);
