@@ -18,7 +18,7 @@ public class rotate : MonoBehaviour
     public GameObject parent;
 
     public float ShotInterval;
-    float temp;
+    float resetInterval;
 
     // Start is called before the first frame update
     void Start()
@@ -28,7 +28,7 @@ public class rotate : MonoBehaviour
         direction = -1;
         // Keep the Inspector's ShotInterval as the reset value, because ShotInterval itself is
         // used as a countdown.
-        temp = ShotInterval;
+        resetInterval = ShotInterval;
 
     }
 
@@ -41,7 +41,7 @@ public class rotate : MonoBehaviour
             // bullets above zero.
             if (Input.GetKey("up") &&  GameObject.Find("SpaceShip").GetComponent<Health>().bullets >0) {
                 fire();
-                ShotInterval = temp;
+                ShotInterval = resetInterval;
 
             }
         }
