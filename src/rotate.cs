@@ -83,9 +83,9 @@ public class rotate : MonoBehaviour
     }
 
     void fire(){
-        Rigidbody2D bulletInstance = Instantiate(this.bullet,spannerL.transform.position, left.transform.rotation);
+        Instantiate(bullet,spannerL.transform.position, left.transform.rotation);
         GameObject.Find("SpaceShip").GetComponent<Health>().bullets -=2;
 
-        Rigidbody2D bulletInstance2 = Instantiate(this.bullet,spannerR.transform.position, right.transform.rotation);
+        Instantiate(bullet,spannerR.transform.position, right.transform.rotation);
     }
 }
